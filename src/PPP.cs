@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing; it only gives PlayerPrefsPlus a shorter name.
+/// </summary>
+public class PPP : PlayerPrefsPlus {
+	
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+public interface Ferr2D_IPath 
+{
+    void RecreatePath(bool aFullRebuild);
+}
