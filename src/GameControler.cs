@@ -187,6 +187,8 @@ public class GameControler : MonoBehaviour
 	{
 		this.ShowRuongVang();
 		this.ShowScores();
+		this.LifeUI();
+		this.EscapeHandle();
 	}
 
 	private void ShowScores()

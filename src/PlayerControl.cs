@@ -84,6 +84,7 @@ public class PlayerControl : MonoBehaviour {
 		// Keyboard axis movement runs every frame on top of any UI movement.
 		float h = Input.GetAxis("Horizontal");
 		UpdateMovementHandlerUI(h);
+		UpdateMove();
 		
 		//check effect blood effect
 		if(HandleProgressBarPlayer.valueProcess <= 0)
