@@ -190,8 +190,6 @@ namespace UnityEngine
 
 		public T[] GetComponents<T>() => this.gameObject.GetComponents<T>();
 
-		public Collider collider => this.gameObject.collider;
-
 		public Collider2D collider2D => this.gameObject.collider2D;
 
 		public Rigidbody2D rigidbody2D => this.gameObject.rigidbody2D;
