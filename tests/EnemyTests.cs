@@ -147,7 +147,7 @@ public class EnemyTests : GameTest
 	}
 
 	[Fact]
-	public void PoolStaysIdleWhileThePlayerIsFar()
+	public void PoolStaysIdleWhileThePlayerIsFarOrEveryCopyIsInUse()
 	{
 		Level();
 		Put("Player", -30f, 0f);
@@ -155,6 +155,13 @@ public class EnemyTests : GameTest
 		ObjectPool.instance.DeActive();
 		Run("wait 0.1");
 		Assert.Equal(1, Engine.objects.Count(go => go.name == "Coin(Clone)" && go.activeSelf));
+		Put("Player", 0f, 0f);
+		Run("wait 0.1");
+		GameObject coin = Engine.objects.First(go => go.name == "Coin(Clone)");
+		coin.transform.position = new Vector3(99f, 0f, 0f);
+		Run("wait 0.1");
+		Assert.Equal(3, Engine.objects.Count(go => go.name == "Coin(Clone)" && go.activeSelf));
+		Assert.Equal(99f, coin.transform.position.x);
 	}
 
 	[Fact]

@@ -270,6 +270,8 @@ public class LevelTests : GameTest
 		Run("wait 0.2");
 		Assert.True(Active("LevelFailedDialog"));
 		Assert.Equal("0", Obj("TimerClock").GetComponent<UILabel>().text);
+		Run("wait 1.6");
+		Assert.False(GameControler.instanceControler.IsInvoking("ShowAdmob"));
 	}
 
 	[Fact]

@@ -17,15 +17,25 @@ public class ServiceTests : GameTest
 	[Fact]
 	public void TheTotalScoreIsReportedAndItsBandUnlocked()
 	{
-		PlayerPrefs.SetFloat("ScoreTotalLevel", 5000f);
-		Run("wait 0.02");
-		Social.ShowAchievementsUI();
-		Assert.Equal(1, Logged("Play Games achievements: ACHIEVEMENT_1_ID_PLACEHOLDER"));
 		PlayerPrefs.SetFloat("ScoreTotalLevel", 20001f);
 		Run("wait 0.02", "tap Leaderboard");
 		Assert.Equal(1, Logged("Play Games leaderboard LEADERBOARD_ID_PLACEHOLDER: 20001"));
 		Social.ShowAchievementsUI();
-		Assert.Equal(1, Logged("Play Games achievements: ACHIEVEMENT_1_ID_PLACEHOLDER, ACHIEVEMENT_5_ID_PLACEHOLDER"));
+		Assert.Equal(1, Logged("Play Games achievements: ACHIEVEMENT_5_ID_PLACEHOLDER"));
+	}
+
+	[Theory]
+	[InlineData(1000f, "")]
+	[InlineData(5000f, "ACHIEVEMENT_1_ID_PLACEHOLDER")]
+	[InlineData(10000f, "ACHIEVEMENT_2_ID_PLACEHOLDER")]
+	[InlineData(10001f, "ACHIEVEMENT_3_ID_PLACEHOLDER")]
+	[InlineData(20000f, "ACHIEVEMENT_4_ID_PLACEHOLDER")]
+	public void EachScoreBandUnlocksOnlyItsAchievement(float total, string achievement)
+	{
+		PlayerPrefs.SetFloat("ScoreTotalLevel", total);
+		Run("wait 0.02");
+		Social.ShowAchievementsUI();
+		Assert.Contains("Play Games achievements: " + achievement, Engine.log);
 	}
 
 	[Fact]
@@ -71,8 +81,9 @@ public class ServiceTests : GameTest
 		Assert.Null(Utils.serverToken);
 		Run("send SELLATOPlugins OnMessage {\"title\": \"Hi\", \"n\": 2}");
 		Assert.Equal("Message: \ntitle=Hi\nn=2\n", GCMManager._text.Replace(System.Environment.NewLine, "\n"));
+		string message = GCMManager._text;
 		Run("send SELLATOPlugins OnMessage [1, 2]", "send SELLATOPlugins OnDeleteMessages 3", "send SELLATOPlugins OnRegisterOnSever tok1");
-		Assert.StartsWith("Message: ", GCMManager._text);
+		Assert.Equal(message, GCMManager._text);
 		Assert.Equal(1, Logged("DeleteMessages!!! 3"));
 		Assert.Equal("Sample Studio", Utils.toast);
 		Run("send SELLATOPlugins OnError SERVICE_NOT_AVAILABLE");
@@ -81,12 +92,15 @@ public class ServiceTests : GameTest
 	}
 
 	[Fact]
-	public void GcmManagerStaysOneAcrossScenes()
+	public void PushAndShareManagersStayOneAcrossScenes()
 	{
 		GCMManager first = GCMManager.Instance;
+		ShareManager share = ShareManager.Instance;
 		Run("tap Play", "wait 0.1", "tap Back", "wait 0.1");
 		Assert.Same(first, GCMManager.Instance);
+		Assert.Same(share, ShareManager.Instance);
 		Assert.Equal(1, Count("GCMManager"));
+		Assert.Equal(1, Count("ShareManager"));
 		Run("send SELLATOPlugins OnUnregistered tok2");
 		Assert.Equal(1, Logged("Unregistered!!! tok2"));
 	}
