@@ -11,7 +11,7 @@ public class ServiceTests : GameTest
 		Utils.initialized = false;
 		Utils.senderIds = null;
 		Utils.serverToken = Utils.serverEmail = null;
-		GCMManager._text = string.Empty;
+		GCMManager._text = GCMManager.email = string.Empty;
 	}
 
 	[Fact]
