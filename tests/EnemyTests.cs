@@ -66,8 +66,11 @@ public class EnemyTests : GameTest
 		Run("wait 0.02");
 		Assert.False(anim.GetBool("Attack"));
 		Put("Player", 14f, 0f);
-		Run("wait 0.02");
+		Run("trigger Player CheckRay");
 		Assert.True(anim.GetBool("Attack"));
+		Put("Player", 30f, 0f);
+		Run("wait 0.02");
+		Assert.False(anim.GetBool("Attack"));
 		Put("Player", 18.5f, 3f);
 		Run("wait 0.02");
 		Assert.Equal(1, monster.GetComponent<Raycast>().dirRay);

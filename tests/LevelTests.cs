@@ -8,7 +8,7 @@ public class LevelTests : GameTest
 	{
 		Level(false);
 		Run("wait 2.8");
-		Assert.False(Active("BackButton"));
+		Assert.False(Active("BackButton") || Active("Star11") || Active("Star22"));
 		Run("wait 0.2");
 		Assert.True(Active("BackButton") && Active("JumpButton"));
 		GameControler.instanceControler.scoresTotal = 50f;
@@ -172,6 +172,10 @@ public class LevelTests : GameTest
 		Assert.Contains(Engine.objects, go => go.name == "Bullet(Clone)" && go.rigidbody2D.velocity.x == -20f && go.rigidbody2D.velocity.y == 0f);
 		Run("wait 1.6");
 		Assert.Equal(0, Count("Bullet(Clone)"));
+		Run("press BackButton", "wait 0.1", "release BackButton", "key space");
+		Assert.Contains(Engine.objects, go => go.name == "Bullet(Clone)" && go.rigidbody2D.velocity.x == -20f && go.rigidbody2D.velocity.y == 5f);
+		Assert.Contains(Engine.objects, go => go.name == "Bullet(Clone)" && go.rigidbody2D.velocity.x == 20f && go.rigidbody2D.velocity.y == 0f);
+		Run("wait 1.6");
 		Run("tap ShotButton", "tap ShotButton");
 		Assert.Equal(1, Count("Bullet(Clone)"));
 		Run("trigger Bullet(Clone) Chest1");

@@ -22,6 +22,7 @@ public class MenuTests : GameTest
 		Run("load MenuScreen", "wait 0.1");
 		Assert.True(Obj("MusicToggle").GetComponent<UIToggle>().value);
 		Assert.False(Obj("SoundToggle").GetComponent<UIToggle>().value);
+		GameControler.turnOffWin = false;
 		Run("tap MusicToggle");
 		Assert.False(MyUtils.getMusic());
 		Assert.True(GameControler.turnOffWin);

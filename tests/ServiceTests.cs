@@ -20,7 +20,7 @@ public class ServiceTests : GameTest
 		PlayerPrefs.SetFloat("ScoreTotalLevel", 20001f);
 		Run("wait 0.02", "tap Leaderboard");
 		Assert.Equal(1, Logged("Play Games leaderboard LEADERBOARD_ID_PLACEHOLDER: 20001"));
-		Social.ShowAchievementsUI();
+		Obj("GooglePlayServices").GetComponent<GooglePlayService>().ShowAchievementsUI();
 		Assert.Equal(1, Logged("Play Games achievements: ACHIEVEMENT_5_ID_PLACEHOLDER"));
 	}
 
@@ -34,7 +34,7 @@ public class ServiceTests : GameTest
 	{
 		PlayerPrefs.SetFloat("ScoreTotalLevel", total);
 		Run("wait 0.02");
-		Social.ShowAchievementsUI();
+		Obj("GooglePlayServices").GetComponent<GooglePlayService>().ShowAchievementsUI();
 		Assert.Contains("Play Games achievements: " + achievement, Engine.log);
 	}
 
@@ -63,6 +63,10 @@ public class ServiceTests : GameTest
 		Run("gui Init", "gui Register");
 		Assert.True(Utils.initialized);
 		Assert.Equal(new[] { "GCM_SENDER_ID_PLACEHOLDER" }, Utils.senderIds);
+		Run("send SELLATOPlugins OnRegistered tok9", "send SELLATOPlugins OnMessage {\"k\": 1}");
+		Assert.Equal(2, Logged("Registered!!! tok9"));
+		Assert.Equal(1, Logged("GCM RegisterOnSever tok9"));
+		Assert.Equal(2, Logged("Message!!!Message: "));
 		Run("gui Show banner", "gui Show full banner", "gui Login Play", "wait 0.2", "gui add 10 score", "gui Show lead");
 		Assert.Equal(1, Logged("Ads: show banner"));
 		Assert.Equal(1, Logged("Ads: show interstitial"));
