@@ -46,6 +46,8 @@ public class LevelTests : GameTest
 		Assert.Equal(0f, Time.timeScale);
 		pause.ResumeGame();
 		Assert.Equal(1f, Time.timeScale);
+		pause.PauseGame();
+		Assert.Equal(0f, Time.timeScale);
 	}
 
 	[Fact]
@@ -118,6 +120,7 @@ public class LevelTests : GameTest
 		Assert.Equal("Runner", Application.loadedLevelName);
 		Run("wait 0.2");
 		Assert.Equal("LevelSelect", Application.loadedLevelName);
+		Assert.False(GameControler.checkClock);
 	}
 
 	[Fact]
@@ -183,6 +186,8 @@ public class LevelTests : GameTest
 		Run("trigger Bullet(Clone) Fire");
 		Assert.Equal(0, Count("Bullet(Clone)"));
 		Assert.Equal(1, Count("Explosion(Clone)"));
+		Run("wait 0.25", "tap ShotButton");
+		Assert.Equal(1, Count("Bullet(Clone)"));
 	}
 
 	[Fact]
