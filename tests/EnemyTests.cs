@@ -88,7 +88,7 @@ public class EnemyTests : GameTest
 	public void LineCastShootersFireOnSightAtTheirRate()
 	{
 		Level(false);
-		Assert.Single(Engine.objects, go => go.name == "EnemyBullet(Clone)" && go.transform.position.x == 30f);
+		Assert.Single(Engine.objects, go => go.name == "EnemyBullet(Clone)" && go.transform.position.x == 30f && go.rigidbody2D.velocity.x == -20f);
 		Assert.False(Obj("Turret").GetComponent<LineCastScript>().enabled);
 		Run("wait 3.1");
 		int Shots() => Engine.objects.Count(go => go.name == "EnemyBullet(Clone)" && go.transform.position.x == 24.4f && go.rigidbody2D.velocity.x == -20f);
@@ -108,7 +108,7 @@ public class EnemyTests : GameTest
 		Assert.True(boss.rigidbody2D.velocity.x < 0f);
 		Assert.Equal(0.8f, boss.transform.localScale.x);
 		Run("wait 2.1");
-		Assert.Contains(Engine.objects, go => go.name == "EnemyBullet(Clone)" && go.transform.position.x == 40f);
+		Assert.Contains(Engine.objects, go => go.name == "EnemyBullet(Clone)" && go.transform.position.x == 40f && go.rigidbody2D.velocity.x < 0f);
 		Run("wait 3");
 		Assert.Equal(2f, boss.GetComponent<AIBoss>().speed);
 		Put("Player", 45f, 0f);

@@ -19,9 +19,10 @@ public class MenuTests : GameTest
 	public void TogglesOpenInTheirSavedStateAndSaveEachClick()
 	{
 		MyUtils.setMusic(true);
+		MyUtils.setSound(true);
 		Run("load MenuScreen", "wait 0.1");
 		Assert.True(Obj("MusicToggle").GetComponent<UIToggle>().value);
-		Assert.False(Obj("SoundToggle").GetComponent<UIToggle>().value);
+		Assert.True(Obj("SoundToggle").GetComponent<UIToggle>().value);
 		GameControler.turnOffWin = false;
 		Run("tap MusicToggle");
 		Assert.False(MyUtils.getMusic());
@@ -30,7 +31,7 @@ public class MenuTests : GameTest
 		Assert.True(MyUtils.getMusic());
 		Assert.False(GameControler.turnOffWin);
 		Run("tap SoundToggle");
-		Assert.True(MyUtils.getSound());
+		Assert.False(MyUtils.getSound());
 	}
 
 	[Fact]

@@ -107,6 +107,7 @@ public class ServiceTests : GameTest
 		Assert.Equal(1, Count("ShareManager"));
 		Run("send SELLATOPlugins OnUnregistered tok2");
 		Assert.Equal(1, Logged("Unregistered!!! tok2"));
+		Assert.Equal("tok2", GCMManager._text);
 	}
 
 	[Fact]
