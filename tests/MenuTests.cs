@@ -43,7 +43,9 @@ public class MenuTests : GameTest
 		Assert.False(menuMusic.mute);
 		Run("tap MusicToggle", "wait 0.02");
 		Assert.True(menuMusic.mute);
-		Run("tap MusicToggle", "tap Play", "wait 0.1", "tap Back", "wait 0.1");
+		Run("tap MusicToggle", "wait 0.02");
+		Assert.False(menuMusic.mute);
+		Run("tap Play", "wait 0.1", "tap Back", "wait 0.1");
 		Assert.Equal(1, Count("ScriptsMenu"));
 		Assert.Same(menuMusic, Obj("ScriptsMenu").GetComponent<AudioSource>());
 		Level(false);

@@ -187,8 +187,9 @@ namespace UnityEngine
 			});
 		}
 
-		/// <summary>Waits up to one frame's real time for the answer.</summary>
-		public bool isDone => this.reply.Wait(20) && this.reply.Result;
+		/// <summary>Waits for the answer, at most the ping's one-second timeout, so that a busy machine
+		/// gives the same answer as an idle one.</summary>
+		public bool isDone => this.reply.Wait(1000) && this.reply.Result;
 	}
 
 	public static class Social
