@@ -79,6 +79,7 @@ public class EnemyTests : GameTest
 		Assert.Equal(-1f, monster.transform.localScale.x);
 		Run("trigger RayMonster " + Thing("Bullet").name, "trigger RayMonster Bullet");
 		Assert.Equal(40f, Score);
+		Assert.Equal(2, Count("Label20(Clone)"));
 		Assert.Contains("Dead", anim.triggers);
 		Run("wait 2.1");
 		Assert.Null(Obj("RayMonster"));
