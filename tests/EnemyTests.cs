@@ -108,7 +108,12 @@ public class EnemyTests : GameTest
 		GameObject boss = Obj("Boss");
 		Assert.True(boss.rigidbody2D.velocity.x < 0f);
 		Assert.Equal(0.8f, boss.transform.localScale.x);
+		Vector3 start = Obj("Player").transform.position;
+		Put("Player", start.x, 20f);
 		Run("wait 2.1");
+		Assert.DoesNotContain(Engine.objects, go => go.name == "EnemyBullet(Clone)" && go.transform.position.x == 40f);
+		Put("Player", start.x, start.y);
+		Run("wait 0.02");
 		Assert.Contains(Engine.objects, go => go.name == "EnemyBullet(Clone)" && go.transform.position.x == 40f && go.rigidbody2D.velocity.x < 0f);
 		Run("wait 3");
 		Assert.Equal(2f, boss.GetComponent<AIBoss>().speed);
