@@ -10,7 +10,7 @@ public class LevelTests : GameTest
 		Run("wait 2.8");
 		Assert.False(Active("BackButton") || Active("Star11") || Active("Star22"));
 		Run("wait 0.2");
-		Assert.True(Active("BackButton") && Active("JumpButton"));
+		Assert.True(Active("BackButton") && Active("JumpButton") && Active("Heart3"));
 		GameControler.instanceControler.scoresTotal = 50f;
 		GameControler.instanceControler.coinsItem = 2f;
 		PlayerControl.ruongVang = 2;
@@ -89,6 +89,7 @@ public class LevelTests : GameTest
 		PlayerPrefs.SetFloat("StarLevel2", 3f);
 		Level();
 		Run("trigger Player Chest1", "collide Player Flag");
+		Assert.True(Active("Star1") && !Active("Star2"));
 		Assert.Equal(1000f, PlayerPrefs.GetFloat("ScoresPlay2"));
 		Assert.Equal(1000f, PlayerPrefs.GetFloat("ScoreTotalLevel"));
 		Assert.Equal(3f, PlayerPrefs.GetFloat("StarLevel2"));
