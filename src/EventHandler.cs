@@ -74,8 +74,18 @@ public class EventHandler : EventDispatcher
 		this.dispatchEvent("GCMRegister", ids);
 	}
 
+	public void ShareText()
+	{
+		this.dispatchEvent("android_share_text", null);
+	}
+
 	public void SharePicture()
 	{
 		this.dispatchEvent("android_share_picture", null);
+	}
+
+	public void ShareMail()
+	{
+		this.dispatchEvent("android_share_mail", null);
 	}
 }

@@ -484,6 +484,7 @@ public class GameControler : MonoBehaviour
 		this.ResumeGame();
 		this.checkScene = true;
 		PlayerControl.ruongVang = 0;
+		PlayerControl.life = 3;
 		GameControler.checkClock = false;
 		GameControler.offButton = true;
 	}

@@ -117,11 +117,13 @@ public class LevelTests : GameTest
 		Run("collide Player Flag", "tap Next", "wait 0.02");
 		Assert.Equal("Runner", Application.loadedLevelName);
 		Assert.Equal(2, PlayerPrefs.GetInt("Seasson"));
+		PlayerControl.life = 0;
 		Run("collide Player Flag", "tap Menu", "wait 1.4");
 		Assert.Equal("Runner", Application.loadedLevelName);
 		Run("wait 0.2");
 		Assert.Equal("LevelSelect", Application.loadedLevelName);
 		Assert.False(GameControler.checkClock);
+		Assert.Equal(3, PlayerControl.life);
 	}
 
 	[Fact]

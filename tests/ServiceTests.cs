@@ -75,6 +75,16 @@ public class ServiceTests : GameTest
 	}
 
 	[Fact]
+	public void AFailedPingEndsTheSignInInNoConnection()
+	{
+		System.Environment.SetEnvironmentVariable("UNITY_PING_ADDRESS", "255.255.255.255");
+		Run("load TestScreen", "wait 0.1", "gui Login Play", "wait 5.2");
+		Assert.Equal(2, Logged("no connection"));
+		Assert.Equal(1, Logged("Play Games signed in"));
+		Assert.Null(Utils.senderIds);
+	}
+
+	[Fact]
 	public void PushCallbacksRegisterTheTokenOnceAndKeepTheMessage()
 	{
 		Run("send SELLATOPlugins OnGetAccount me@example.com", "send SELLATOPlugins OnRegistered tok1");
@@ -119,8 +129,7 @@ public class ServiceTests : GameTest
 		byte[] png = File.ReadAllBytes(path);
 		Assert.Equal(new byte[] { 137, 80, 78, 71 }, png.Take(4));
 		Assert.Equal(1, Logged("AndroidJavaClass com.sellato.share.AndroidShare.ShareIntent(Share picture, " + path + ")"));
-		ShareManager.Instance.ShareText(null);
-		ShareManager.Instance.ShareMail(null);
+		Run("send EventHandler ShareText", "send EventHandler ShareMail");
 		Assert.Equal(1, Logged("AndroidShare.ShareIntent(Share text)"));
 		Assert.Equal(1, Logged("AndroidShare.ShareIntent(http://share.example/, player@example.com, Subject, Body)"));
 	}

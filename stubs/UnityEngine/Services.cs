@@ -188,8 +188,8 @@ namespace UnityEngine
 		}
 
 		/// <summary>Waits for the answer, at most the ping's one-second timeout, so that a busy machine
-		/// gives the same answer as an idle one.</summary>
-		public bool isDone => this.reply.Wait(1000) && this.reply.Result;
+		/// gives the same answer as an idle one. A request that failed is not done, as on a device.</summary>
+		public bool isDone => Task.WhenAny(this.reply).Wait(1000) && this.reply.IsCompletedSuccessfully && this.reply.Result;
 	}
 
 	public static class Social
