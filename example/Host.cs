@@ -66,6 +66,13 @@ public static class Host
 		{
 			case "show":
 				return Show(a);
+			case "move":
+				if (words.Length < 4 || !float.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out float x) || !float.TryParse(words[3], NumberStyles.Float, CultureInfo.InvariantCulture, out float y))
+				{
+					return "move needs an object, X and Y";
+				}
+				a.transform.position = new Vector3(x, y, a.transform.position.z);
+				return string.Empty;
 			case "send":
 				a.SendMessage(words[2], words.Length > 3 ? words[3] : null);
 				return string.Empty;
@@ -94,6 +101,10 @@ public static class Host
 		{
 			return go.name + " is not active";
 		}
+		if (go.GetComponent<Collider>() is Collider collider && !collider.enabled)
+		{
+			return go.name + "'s collider is off";
+		}
 		if (kind != "release")
 		{
 			go.SendMessage("OnPress", true);
@@ -113,7 +124,23 @@ public static class Host
 
 	private static string Show(GameObject go)
 	{
-		string text = go.name + ": " + (go.activeInHierarchy ? "active" : "inactive") + " at " + go.transform.position;
+		string text = go.name + ": " + (go.activeInHierarchy ? "active" : "inactive") + " at " + go.transform.position + ", scale " + go.transform.localScale;
+		if (go.GetComponent<Rigidbody2D>() is Rigidbody2D body)
+		{
+			text += ", velocity " + body.velocity;
+		}
+		if (go.GetComponent<Animator>() is Animator animator)
+		{
+			text += ", animator " + (animator.enabled ? "on" : "off") + " triggers [" + string.Join(" ", animator.triggers) + "] values {" + string.Join(" ", animator.values.Select(v => v.Key + "=" + Convert.ToString(v.Value, CultureInfo.InvariantCulture))) + "}";
+		}
+		if (go.GetComponent<Renderer>() is Renderer renderer)
+		{
+			text += ", sortingOrder " + renderer.sortingOrder;
+		}
+		if (go.GetComponent<AudioSource>() is AudioSource audio)
+		{
+			text += ", audio " + (audio.isPlaying ? "playing" : "stopped") + (audio.mute ? " muted" : string.Empty);
+		}
 		if (go.GetComponent<UILabel>() is UILabel label)
 		{
 			text += ", label \"" + label.text + "\" " + label.color;

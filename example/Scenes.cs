@@ -104,7 +104,7 @@ public static class Scenes
 		scriptsMenu.AddComponent<PlayingMusic>();
 		Clips(scriptsMenu.AddComponent<MusicHelper>());
 		GameObject play = Obj("GooglePlayServices");
-		play.AddComponent<GooglePlayService>();
+		Button("Achievements", play.AddComponent<GooglePlayService>().ShowAchievementsUI);
 		play.AddComponent<ScoresLeaderboard>();
 		GameObject admob = Obj("AdmobManager");
 		admob.AddComponent<GoogleMobileAdsDemoScriptCustom>();
@@ -240,16 +240,24 @@ public static class Scenes
 		Obj("CheckInit", 6f, 0f, tag: "CheckInit").Box();
 		Obj("Dead", 7f, -3f, tag: "Dead").Box();
 		Obj("Fire", 8f, 0f, tag: "Fire").Box(trigger: true);
+		Obj("ThungLan", -11f, 0f, tag: "ThungLan").Box();
 		Obj("Door", 9f, 0f, tag: "Door").Box(trigger: true);
 		Obj("Flag", 10f, 0f, tag: "Flag").Box();
 
-		GameObject enemy = Obj("Enemy", 5f, -1.5f, tag: "Monster", layer: "Monster").Box();
-		enemy.AddComponent<Rigidbody2D>();
-		enemy.AddComponent<Animator>();
-		Enemy walker = enemy.AddComponent<Enemy>();
-		walker.HP = 2;
-		walker.speed = 0.5f;
-		enemy.AddComponent<EnemyControler>().collisionMask = players;
+		EnemyControler Walker(string name, float x)
+		{
+			GameObject enemy = Obj(name, x, -1.5f, tag: "Monster", layer: "Monster").Box();
+			enemy.AddComponent<Rigidbody2D>();
+			enemy.AddComponent<Animator>();
+			Enemy walker = enemy.AddComponent<Enemy>();
+			walker.HP = 2;
+			walker.speed = 0.5f;
+			EnemyControler controler = enemy.AddComponent<EnemyControler>();
+			controler.collisionMask = players;
+			return controler;
+		}
+		Walker("Enemy", 5f);
+		Walker("Enemy2", -8f).typeMonster = 2;
 		Obj("HitCheck", 2f, -1.5f, tag: "HitCheck").Box(trigger: true);
 
 		GameObject rayMonster = Obj("RayMonster", 18f, 0f, tag: "Monster", layer: "Monster").Box();
@@ -306,7 +314,7 @@ public static class Scenes
 		openKey.fallingPlat = Prefab("FallingPlat").Box(2f, 0.5f);
 		openKey.fallingPlat.AddComponent<FallingPlatform>().downTime = 1f;
 		ObjectPool pool = Obj("Pool", 15f, 0f).AddComponent<ObjectPool>();
-		pool.prefabObj = Prefab("Coin", "Coins");
+		pool.prefabObj = Prefab("Coin", "Coins").Box(trigger: true);
 		pool.amountObj = 3;
 		pool.gameObject.AddComponent<SpawnObject>();
 		GameObject obstacle = Obj("Obstacle", -15f, 0f);

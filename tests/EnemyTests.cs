@@ -23,6 +23,12 @@ public class EnemyTests : GameTest
 		Assert.True(enemy.activeSelf);
 		Run("wait 0.2");
 		Assert.False(enemy.activeSelf);
+		Put("Player", Obj("Enemy2").transform.position.x, 0f);
+		Run("collide Player Enemy2");
+		Assert.Equal(30f, Score);
+		Assert.Contains("Die", Obj("Enemy2").GetComponent<Animator>().triggers);
+		Assert.False(Obj("Enemy2").GetComponent<Collider2D>().enabled || LineCastMonster.linecastInstance.checkShoot);
+		Assert.Equal(3, PlayerControl.life);
 	}
 
 	[Fact]
@@ -48,13 +54,13 @@ public class EnemyTests : GameTest
 		Assert.Equal(1, enemy.GetComponent<Enemy>().HP);
 		Assert.Equal(0f, enemy.GetComponent<Enemy>().speed);
 		Assert.Equal(10f, Score);
-		enemy.GetComponent<EnemyControler>().typeMonster = 2;
-		Run("trigger Enemy Bullet");
+		GameObject enemy2 = Obj("Enemy2");
+		Run("trigger Enemy2 Bullet");
 		Assert.Null(Obj("Bullet"));
 		Assert.Equal(1, Count("BulletExplosion(Clone)"));
-		Assert.False(enemy.GetComponent<Collider2D>().enabled);
+		Assert.False(enemy2.GetComponent<Collider2D>().enabled);
 		Run("wait 2.1");
-		Assert.False(enemy.activeSelf);
+		Assert.False(enemy2.activeSelf);
 	}
 
 	[Fact]

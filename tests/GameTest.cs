@@ -45,7 +45,7 @@ public abstract class GameTest
 
 	protected static bool Active(string name) => Host.Find(name).activeInHierarchy;
 
-	protected static void Put(string name, float x, float y) => Obj(name).transform.position = new Vector3(x, y, 0f);
+	protected static void Put(string name, float x, float y) => Run(FormattableString.Invariant($"move {name} {x} {y}"));
 
 	protected static int Count(string name) => Engine.objects.Count(go => go.name == name);
 

@@ -200,7 +200,7 @@ public class LevelTests : GameTest
 		Run("trigger Player Fire", "wait 0.02");
 		Assert.Equal(2, PlayerControl.life);
 		Assert.Equal(0.9f, Obj("HealthBar").GetComponent<UISlider>().value, 3);
-		Run("trigger Player Enemy", "collide Player " + Thing("ThungLan").name, "stay Player Boss", "trigger Player " + Thing("bulletBoss").name);
+		Run("trigger Player Enemy", "collide Player ThungLan", "stay Player Boss", "trigger Player " + Thing("bulletBoss").name);
 		Assert.Equal(0.5995, HandleProgressBarPlayer.valueProcess, 0.0001);
 		Assert.Equal(2, PlayerControl.life);
 		Assert.Equal(0, Count("bulletBoss"));

@@ -20,7 +20,7 @@ public class ServiceTests : GameTest
 		PlayerPrefs.SetFloat("ScoreTotalLevel", 20001f);
 		Run("wait 0.02", "tap Leaderboard");
 		Assert.Equal(1, Logged("Play Games leaderboard LEADERBOARD_ID_PLACEHOLDER: 20001"));
-		Obj("GooglePlayServices").GetComponent<GooglePlayService>().ShowAchievementsUI();
+		Run("tap Achievements");
 		Assert.Equal(1, Logged("Play Games achievements: ACHIEVEMENT_5_ID_PLACEHOLDER"));
 	}
 
@@ -34,7 +34,7 @@ public class ServiceTests : GameTest
 	{
 		PlayerPrefs.SetFloat("ScoreTotalLevel", total);
 		Run("wait 0.02");
-		Obj("GooglePlayServices").GetComponent<GooglePlayService>().ShowAchievementsUI();
+		Run("tap Achievements");
 		Assert.Contains("Play Games achievements: " + achievement, Engine.log);
 	}
 

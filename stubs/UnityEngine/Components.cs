@@ -62,7 +62,7 @@ namespace UnityEngine
 	{
 		public readonly List<string> triggers = new List<string>();
 
-		private readonly Dictionary<string, object> values = new Dictionary<string, object>();
+		internal readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
 		public void SetTrigger(string name) => this.triggers.Add(name);
 
