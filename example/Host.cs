@@ -67,11 +67,7 @@ public static class Host
 			case "show":
 				return Show(a);
 			case "move":
-				if (words.Length < 4 || !float.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out float x) || !float.TryParse(words[3], NumberStyles.Float, CultureInfo.InvariantCulture, out float y))
-				{
-					return "move needs an object, X and Y";
-				}
-				a.transform.position = new Vector3(x, y, a.transform.position.z);
+				a.transform.position = new Vector3(float.Parse(words[2], CultureInfo.InvariantCulture), float.Parse(words[3], CultureInfo.InvariantCulture), a.transform.position.z);
 				return string.Empty;
 			case "send":
 				a.SendMessage(words[2], words.Length > 3 ? words[3] : null);
