@@ -39,6 +39,12 @@ public class CountDownTimer : MonoBehaviour {
 			string countDown = string.Format ("{0}", minute);
 		}
 
+		if(myTimer < 1)
+		{
+			flag = true ;
+			Debug.Log("Timer");
+		}
+
 		// Ends the countdown: hides this object, restores physics and speed 5, and resets to 4 for
 		// the next use.
 		if (myTimer < 1) {
@@ -47,12 +53,6 @@ public class CountDownTimer : MonoBehaviour {
 			player.speed = 5;
 
 			myTimer = 4;
-		}
-
-		if(myTimer <=0)
-		{
-			flag = true ;
-			Debug.Log("Timer");
 		}
 	}
 

@@ -34,9 +34,9 @@ public class GCMManager : EventDispatcher {
 
     private void Awake()
     {
-        // Only the first instance adds listeners. A copy in a reloaded scene therefore does not
-        // handle each event a second time.
-        if (instance == null)
+        // Only the first instance adds listeners, also when the Instance getter already assigned it.
+        // A copy in a reloaded scene therefore does not handle each event a second time.
+        if (instance == null || instance == this)
         {
             EventHandler.Instance.addEventListener("OnError", OnErrorCallBack);
             EventHandler.Instance.addEventListener("OnMessage", OnMessageCallback);
@@ -54,8 +54,6 @@ public class GCMManager : EventDispatcher {
         }
         else   // If an instance already exists, get rid of the copied object
         {
-            // Keeps the object from destroying itself when the Instance getter already assigned
-            // it.
             if (this != instance)
                 Destroy(gameObject);
         }

@@ -460,8 +460,7 @@ public class GameControler : MonoBehaviour
 		MadLevelManager.MadLevel.LoadNext();
 		int loadedLevel = Application.loadedLevel;
 		GameControler.checkMusicPlayGame = false;
-		Application.LoadLevelAsync(loadedLevel + 1);
-		PlayerPrefs.SetInt("Seasson", Application.loadedLevel);
+		PlayerPrefs.SetInt("Seasson", loadedLevel + 1);
 		PlayerControl.ruongVang = 0;
 		GameControler.checkClock = false;
 	}

@@ -19,7 +19,7 @@ public class LineCastScript : MonoBehaviour {
 			Debug.Log("Shoot");
 			if (shootCurrent >= shootRate)
 			{
-				GunMonsters.instance.ShotBullet();
+				GetComponent<GunMonsters>().ShotBullet();
 				shootCurrent = 0f;	
 				Debug.Log("Shoot");
 			}

@@ -35,5 +35,6 @@ public class MoveUI : MonoBehaviour {
 	void OnPress(bool isOver)
 	{
 		mHover = isOver;
+		PlayerControllerStates.Instance.isIdle = !isOver;
 	}
 }

@@ -65,6 +65,8 @@ public class PlayerControl : MonoBehaviour {
 		
 		instancePlayer = this;
 		
+		saveLevel = Application.loadedLevel;
+		
 		// Turns off physics contacts between layers 8 and 12 for the whole scene, not only for
 		// this object.
 		Physics2D.IgnoreLayerCollision(8,12);
@@ -81,13 +83,15 @@ public class PlayerControl : MonoBehaviour {
 		}
 		
 		
-		// Keyboard axis movement runs every frame on top of any UI movement.
+		// Keyboard axis movement runs every frame on top of any UI movement, but an idle keyboard
+		// leaves the walk of a held MoveUI button (which clears isIdle) as it is.
 		float h = Input.GetAxis("Horizontal");
-		UpdateMovementHandlerUI(h);
+		if(h != 0 || PlayerControllerStates.Instance.isIdle)
+			UpdateMovementHandlerUI(h);
 		UpdateMove();
 		
-		//check effect blood effect
-		if(HandleProgressBarPlayer.valueProcess <= 0)
+		//check effect blood effect, once: the level fails when the queued DelayLevelFail runs
+		if(HandleProgressBarPlayer.valueProcess <= 0 && !IsInvoking("DelayLevelFail"))
 		{
 			anim.SetTrigger("Die");
 			

@@ -31,7 +31,7 @@ public class ShareManager : MonoBehaviour {
 
     void Awake()
     {
-        if (instance == null)
+        if (instance == null || instance == this)
         {
             EventHandler.Instance.addEventListener("android_share_text", ShareText);
             EventHandler.Instance.addEventListener("android_share_picture", SharePicture);
@@ -71,6 +71,7 @@ public class ShareManager : MonoBehaviour {
 		tex.ReadPixels(new Rect(0, 0, width, height), 0, 0);
 		tex.Apply();
 		byte[] screenshot = tex.EncodeToPNG();
+		Destroy(tex);
 		File.WriteAllBytes(Application.persistentDataPath + "/screenshot.png", screenshot);
 		string path = Application.persistentDataPath + "/screenshot.png";
 

@@ -94,7 +94,10 @@ public class EnemyTests : GameTest
 	[Fact]
 	public void LineCastShootersFireOnSightAtTheirRate()
 	{
-		Level(false);
+		// A second gun monster, which starts after the Turret.
+		Run("tap Play", "wait 0.1", "tap Level1", "wait 0.02");
+		Object.Instantiate(Obj("Turret"), new Vector3(50f, 0f, 0f), Quaternion.identity);
+		Run("wait 0.08");
 		Assert.Single(Engine.objects, go => go.name == "EnemyBullet(Clone)" && go.transform.position.x == 30f && go.rigidbody2D.velocity.x == -20f);
 		Assert.False(Obj("Turret").GetComponent<LineCastScript>().enabled);
 		Run("wait 3.1");

@@ -19,6 +19,7 @@ public abstract class GameTest
 		GameControler.flag = GameControler.offButton = GameControler.turnOffWin = true;
 		GameControler.checkClock = GameControler.checkMusicPlayGame = false;
 		CountDownTimer.myTimer = 4f;
+		CountDownTimer.flag = false;
 		Scenes.Start();
 	}
 

@@ -116,7 +116,7 @@ public class LevelTests : GameTest
 		Level();
 		Run("collide Player Flag", "tap Next", "wait 0.02");
 		Assert.Equal("Runner", Application.loadedLevelName);
-		Assert.Equal(2, PlayerPrefs.GetInt("Seasson"));
+		Assert.Equal(3, PlayerPrefs.GetInt("Seasson"));
 		PlayerControl.life = 0;
 		Run("collide Player Flag", "tap Menu", "wait 1.4");
 		Assert.Equal("Runner", Application.loadedLevelName);
@@ -132,7 +132,10 @@ public class LevelTests : GameTest
 		Level();
 		Run("hold right", "wait 1", "unhold right");
 		Assert.Equal(5f, Obj("Player").transform.position.x, 1);
-		Run("press BackButton", "wait 0.4", "release BackButton");
+		Run("press BackButton", "wait 0.4");
+		Assert.Equal(1f, Obj("Player").GetComponent<Animator>().GetFloat("Speed"));
+		Run("release BackButton", "wait 0.02");
+		Assert.Equal(0f, Obj("Player").GetComponent<Animator>().GetFloat("Speed"));
 		Assert.Equal(3f, Obj("Player").transform.position.x, 1);
 		Assert.False(Obj("Player").GetComponent<PlayerControl>().facingRight);
 		Assert.Equal(-1f, Obj("Player").transform.localScale.x);
@@ -206,7 +209,7 @@ public class LevelTests : GameTest
 		Assert.Equal(0, Count("bulletBoss"));
 		HandleProgressBarPlayer.valueProcess = 0.05f;
 		Run("trigger Player Fire", "wait 1.9");
-		Assert.Contains("Die", Obj("Player").GetComponent<Animator>().triggers);
+		Assert.Single(Obj("Player").GetComponent<Animator>().triggers, "Die");
 		Assert.False(Active("LevelFailedDialog"));
 		Run("wait 0.2");
 		Assert.True(Active("LevelFailedDialog"));
@@ -229,7 +232,7 @@ public class LevelTests : GameTest
 		Assert.Equal(1, Count("Label150(Clone)") * Count("RuongEffect(Clone)"));
 		Assert.Null(Obj("Chest1"));
 		Run("collide Player CheckInit");
-		Assert.Equal(6f, PlayerPrefs.GetFloat("InitX0"));
+		Assert.Equal(6f, PlayerPrefs.GetFloat("InitX2"));
 	}
 
 	[Fact]
@@ -266,6 +269,7 @@ public class LevelTests : GameTest
 		Assert.True(Obj("Player").rigidbody2D.isKinematic);
 		Run("wait 3", "tap Skip");
 		Assert.Equal(5f, Obj("Player").GetComponent<PlayerControl>().speed);
+		Assert.True(CountDownTimer.flag);
 		TimerClock.clock.myTimer = 10.5f;
 		Run("wait 0.1");
 		Assert.Equal("10", Obj("TimerClock").GetComponent<UILabel>().text);

@@ -118,6 +118,17 @@ public class ServiceTests : GameTest
 		Run("send SELLATOPlugins OnUnregistered tok2");
 		Assert.Equal(1, Logged("Unregistered!!! tok2"));
 		Assert.Equal("tok2", GCMManager._text);
+		Engine.Reset();
+		Engine.AddScene("Push", () =>
+		{
+			new GameObject("GCMManager").AddComponent<GCMManager>();
+			new GameObject("ShareManager").AddComponent<ShareManager>();
+			Assert.NotNull(GCMManager.Instance);
+			Assert.NotNull(ShareManager.Instance);
+		});
+		Run("load Push", "send EventHandler GCMOnUnregistered tok3", "send EventHandler ShareText");
+		Assert.Equal("tok3", GCMManager._text);
+		Assert.Equal(1, Logged("AndroidShare.ShareIntent"));
 	}
 
 	[Fact]

@@ -82,7 +82,10 @@ namespace UnityEngine
 				c.gameObject.components.Remove(c);
 				return;
 			}
-			GameObject go = (GameObject)o;
+			if (!(o is GameObject go))
+			{
+				return;
+			}
 			foreach (Transform child in go.transform.children.ToArray())
 			{
 				Destroy(child.gameObject);

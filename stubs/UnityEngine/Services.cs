@@ -142,8 +142,6 @@ namespace UnityEngine
 
 		public static void LoadLevel(string name) => LoadLevel(Engine.SceneIndex(name));
 
-		public static void LoadLevelAsync(int index) => LoadLevel(index);
-
 		public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
 
 		public static string persistentDataPath => Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "unity-persistent")).FullName;
