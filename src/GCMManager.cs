@@ -34,8 +34,8 @@ public class GCMManager : EventDispatcher {
 
     private void Awake()
     {
-        // Only the first instance adds listeners, also when the Instance getter already assigned it.
-        // A copy in a reloaded scene therefore does not handle each event a second time.
+        // Only the first instance adds listeners, also when the Instance getter has already
+        // assigned it. A copy in a reloaded scene therefore does not handle each event a second time.
         if (instance == null || instance == this)
         {
             EventHandler.Instance.addEventListener("OnError", OnErrorCallBack);
