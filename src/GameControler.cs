@@ -115,7 +115,7 @@ public class GameControler : MonoBehaviour
 		GameControler.instanceControler = this;
 		// The build index doubles as the suffix of the per-level PlayerPrefs keys, e.g.
 		// "ScoresPlay" + 3.
-		this.level = (float)Application.loadedLevel;
+		this.level = Application.loadedLevel;
 		// Find only sees active objects, so these lookups must run before SetFalseGameObject hides
 		// the dialogs and stars in Start.
 		this.FindObjectGUI();

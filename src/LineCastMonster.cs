@@ -63,7 +63,7 @@ public class LineCastMonster : MonoBehaviour {
 	public void ShotBullet() 
 	{
 		SoundEffectsHelper.Instance.SoundShoot();
-        Rigidbody2D bullet = Instantiate(rocket,this.Bullet.position,Quaternion.Euler(new Vector3(0,0,00))) as Rigidbody2D;
+        Rigidbody2D bullet = Instantiate(rocket,this.Bullet.position,Quaternion.Euler(new Vector3(0,0,0))) as Rigidbody2D;
         // Shots travel left along x at speed units per second.
         bullet.velocity = new Vector2(-speed,0);
     }

@@ -67,9 +67,9 @@ public class Raycast : MonoBehaviour
 	public void CheckRaycastX()
 	{
 		// dirRay sets the side the ray points: 1 is right and -1 is left.
-		this.ray = new Ray2D(base.transform.position, new Vector2((float)this.dirRay, 0f));
-		Debug.DrawRay(this.ray.origin, this.ray.direction * (float)this.distanceX);
-		this.hitX = Physics2D.Raycast(this.ray.origin, this.ray.direction, (float)this.distanceX, this.collisionMask);
+		this.ray = new Ray2D(base.transform.position, new Vector2(this.dirRay, 0f));
+		Debug.DrawRay(this.ray.origin, this.ray.direction * this.distanceX);
+		this.hitX = Physics2D.Raycast(this.ray.origin, this.ray.direction, this.distanceX, this.collisionMask);
 		if (this.hitX)
 		{
 			this.anim.SetBool("Attack", true);
@@ -83,8 +83,8 @@ public class Raycast : MonoBehaviour
 	public void CheckRaycastY()
 	{
 		this.ray = new Ray2D(base.transform.position, new Vector2(0f, 1f));
-		Debug.DrawRay(this.ray.origin, this.ray.direction * (float)this.distanceY);
-		this.hitY = Physics2D.Raycast(this.ray.origin, this.ray.direction, (float)this.distanceY, this.collisionMask);
+		Debug.DrawRay(this.ray.origin, this.ray.direction * this.distanceY);
+		this.hitY = Physics2D.Raycast(this.ray.origin, this.ray.direction, this.distanceY, this.collisionMask);
 		if (this.hitY)
 		{
 			Raycast.checkRay = true;
