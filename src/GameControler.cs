@@ -405,8 +405,7 @@ public class GameControler : MonoBehaviour
 		if (this.minusScoreTotal > 0f)
 		{
 			PlayerPrefs.SetFloat("ScoresPlay" + this.level, this.scoresTotal);
-			float value = PlayerPrefs.GetFloat("ScoreTotalLevel") + this.minusScoreTotal;
-			PlayerPrefs.SetFloat("ScoreTotalLevel", value);
+			PlayerPrefs.SetFloat("ScoreTotalLevel", PlayerPrefs.GetFloat("ScoreTotalLevel") + this.minusScoreTotal);
 		}
 	}
 
@@ -420,8 +419,7 @@ public class GameControler : MonoBehaviour
 		if (this.minusStar > 0f)
 		{
 			PlayerPrefs.SetFloat("StarLevel" + this.level, this.starCount);
-			float value = PlayerPrefs.GetFloat("StarWorld") + this.minusStar;
-			PlayerPrefs.SetFloat("StarWorld", value);
+			PlayerPrefs.SetFloat("StarWorld", PlayerPrefs.GetFloat("StarWorld") + this.minusStar);
 		}
 	}
 
@@ -458,9 +456,8 @@ public class GameControler : MonoBehaviour
 		PlayerControl.life = 3;
 		this.coinsItem = 0f;
 		MadLevelManager.MadLevel.LoadNext();
-		int loadedLevel = Application.loadedLevel;
 		GameControler.checkMusicPlayGame = false;
-		PlayerPrefs.SetInt("Seasson", loadedLevel + 1);
+		PlayerPrefs.SetInt("Seasson", Application.loadedLevel + 1);
 		PlayerControl.ruongVang = 0;
 		GameControler.checkClock = false;
 	}

@@ -15,8 +15,7 @@ public class SpawnObject : MonoBehaviour
 
 	private void Update()
 	{
-		float num = Vector2.Distance(this.player.transform.position, base.transform.position);
-		if (num <= 20f)
+		if (Vector2.Distance(this.player.transform.position, base.transform.position) <= 20f)
 		{
 			ObjectPool.instance.GetPoolObj();
 		}

@@ -81,7 +81,6 @@ public class SpecialEffect : MonoBehaviour {
 	/// </summary>
 	private GameObject instantiate(GameObject prefab,Vector3 position)
 		{
-		GameObject gameObject = Instantiate(prefab,position, Quaternion.identity) as GameObject;
-		return gameObject;
+		return Instantiate(prefab,position, Quaternion.identity) as GameObject;
 	}
 }
