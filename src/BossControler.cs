@@ -117,10 +117,10 @@ public class BossControler : MonoBehaviour
 
 	private void DisableCollider()
 	{
-		Collider2D[] components = base.GetComponents<Collider2D>();
-		foreach (Collider2D collider2D in components)
+		Collider2D[] col = base.GetComponents<Collider2D>();
+		foreach (Collider2D c2d in col)
 		{
-			collider2D.enabled = false;
+			c2d.enabled = false;
 		}
 	}
 }

@@ -107,14 +107,14 @@ public class EnemyControler : MonoBehaviour
 		}
 	}
 	
-	void OnCollisionEnter2D(Collision2D c){	
+	void OnCollisionEnter2D(Collision2D coll){	
 		// countHP is cleared as soon as any collision arrives while HP is below 2.
 		if(enemy.HP < 2)
 		{
 			countHP = false;
 		}
 		
-		if(c.gameObject.tag.Equals("Player"))
+		if(coll.gameObject.tag.Equals("Player"))
 		{
 			// The rays are cast again at contact time, so hitHead matches this touch and not the
 			// one from the last frame.
@@ -129,8 +129,8 @@ public class EnemyControler : MonoBehaviour
 			if(!hitHead){
 				
 				//save pos die player
-				posXDead = c.gameObject.transform.position.x;
-				posyDead = c.gameObject.transform.position.y;
+				posXDead = coll.gameObject.transform.position.x;
+				posyDead = coll.gameObject.transform.position.y;
 				if(callDead)
 				{
 					// The enemy turns into a trigger for 0.3 s so the player can pass through it
@@ -146,7 +146,7 @@ public class EnemyControler : MonoBehaviour
 					if(PlayerControl.life <= 0)
 					{
 						GameControler.instanceControler.LevelFailed();
-						c.gameObject.SetActive(false);
+						coll.gameObject.SetActive(false);
 					}
 					
 				}
@@ -160,7 +160,7 @@ public class EnemyControler : MonoBehaviour
 		}
 		// This mirrors the bullet branch in OnTriggerEnter2D and handles bullets that collide
 		// instead of trigger.
-		if(c.gameObject.tag.Equals("Bullet"))
+		if(coll.gameObject.tag.Equals("Bullet"))
 		{
 			GameControler.instanceControler.scoresTotal += 10;
 			if( typeMonster == 1)
@@ -189,7 +189,7 @@ public class EnemyControler : MonoBehaviour
 				rigidbody2D.gravityScale  = 0;
 				
 				// For type 2 only the bullet is destroyed here.
-				Destroy(c.gameObject);
+				Destroy(coll.gameObject);
 				
 				SpecialEffect.Instance.BulletEffect(transform.position);
 			}
@@ -215,15 +215,15 @@ public class EnemyControler : MonoBehaviour
 	/// <summary>
 	/// A trigger tagged HitCheck turns the enemy around.
 	/// </summary>
-	void OnTriggerEnter2D(Collider2D c)
+	void OnTriggerEnter2D(Collider2D coll)
 	{
 	
-		if(c.gameObject.tag == "HitCheck")
+		if(coll.gameObject.tag == "HitCheck")
 		{
 			Flip();
 		}
 		
-		if(c.gameObject.tag.Equals("Bullet"))
+		if(coll.gameObject.tag.Equals("Bullet"))
 		{
 			GameControler.instanceControler.scoresTotal += 10;
 			if(typeMonster == 1)
@@ -249,7 +249,7 @@ public class EnemyControler : MonoBehaviour
 				
 				rigidbody2D.gravityScale  = 0;
 				
-				Destroy(c.gameObject);
+				Destroy(coll.gameObject);
 				
 				SpecialEffect.Instance.BulletEffect(transform.position);
 			}

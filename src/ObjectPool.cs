@@ -34,9 +34,9 @@ public class ObjectPool : MonoBehaviour
 	{
 		for (int i = 0; i < this.amountObj; i++)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(this.prefabObj) as GameObject;
-			gameObject.SetActive(false);
-			this.obj.Add(gameObject);
+			GameObject poolObj = UnityEngine.Object.Instantiate(this.prefabObj) as GameObject;
+			poolObj.SetActive(false);
+			this.obj.Add(poolObj);
 		}
 	}
 

@@ -29,9 +29,9 @@ public class OpenKey : MonoBehaviour
 		for (int i = 0; i < this.platforms; i++)
 		{
 			// Platforms step 10 units right, starting 2 below the key. The first one is at x+10.
-			Vector2 v = this.posInit + new Vector2(10f, 0f);
-			UnityEngine.Object.Instantiate(this.fallingPlat, v, Quaternion.identity);
-			this.posInit = v;
+			Vector2 posPlatform = this.posInit + new Vector2(10f, 0f);
+			UnityEngine.Object.Instantiate(this.fallingPlat, posPlatform, Quaternion.identity);
+			this.posInit = posPlatform;
 		}
 	}
 

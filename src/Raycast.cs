@@ -150,10 +150,10 @@ public class Raycast : MonoBehaviour
 					this.collisionMask = 0;
 					base.Invoke("DelayDestroy", 2f);
 					base.rigidbody2D.gravityScale = 0f;
-					Collider2D[] components = base.GetComponents<Collider2D>();
-					foreach (Collider2D collider2D in components)
+					Collider2D[] col = base.GetComponents<Collider2D>();
+					foreach (Collider2D c2d in col)
 					{
-						collider2D.enabled = false;
+						c2d.enabled = false;
 					}
 				}
 			}
