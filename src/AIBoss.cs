@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class AIBoss : MonoBehaviour
 {
-	private Vector2 player;
+	private Vector2 posPlayer;
 
 	private Vector2 dirPlayer;
 
@@ -50,10 +50,10 @@ public class AIBoss : MonoBehaviour
 		// While the player is inactive, the boss keeps chasing the last stored position.
 		if (this.players.activeSelf)
 		{
-			this.player = GameObject.Find("Player").transform.position;
+			this.posPlayer = GameObject.Find("Player").transform.position;
 		}
-		this.xBoss = this.player.x - base.transform.position.x;
-		this.yBoss = this.player.y - base.transform.position.y;
+		this.xBoss = this.posPlayer.x - base.transform.position.x;
+		this.yBoss = this.posPlayer.y - base.transform.position.y;
 		this.dirPlayer = new Vector2(this.xBoss, this.yBoss);
 		// The force grows with distance because the direction vector is not normalized.
 		base.rigidbody2D.AddForce(this.dirPlayer * this.speed);
@@ -71,11 +71,11 @@ public class AIBoss : MonoBehaviour
 		this.currentShoot += Time.deltaTime;
 		// Fires only when the timer has elapsed, the boss is not kinematic (which happens after
 		// death), and the player is below it.
-		if (this.currentShoot >= this.rateShoot && !base.rigidbody2D.isKinematic && this.player.y < base.transform.position.y)
+		if (this.currentShoot >= this.rateShoot && !base.rigidbody2D.isKinematic && this.posPlayer.y < base.transform.position.y)
 		{
-			Rigidbody2D rigidbody2D = UnityEngine.Object.Instantiate(this.bullet, this.posShoot.transform.position, Quaternion.identity) as Rigidbody2D;
+			Rigidbody2D bulletInstance = UnityEngine.Object.Instantiate(this.bullet, this.posShoot.transform.position, Quaternion.identity) as Rigidbody2D;
 			this.anim.SetTrigger("Attack");
-			rigidbody2D.velocity = this.dirPlayer.normalized * 15f;
+			bulletInstance.velocity = this.dirPlayer.normalized * 15f;
 			this.currentShoot = 0f;
 			SoundEffectsHelper.Instance.SoundWitch();
 		}

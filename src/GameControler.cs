@@ -66,7 +66,7 @@ public class GameControler : MonoBehaviour
 
 	private PauseGameScripts pause;
 
-	private PlayerControl players;
+	private PlayerControl playerControl;
 
 	private ControlTouch touch;
 
@@ -180,7 +180,7 @@ public class GameControler : MonoBehaviour
 	{
 		this.turnOnOffMusic = GameObject.Find("ScriptManager").GetComponent<DelayTurnOnMusic>();
 		this.destroyMusic = GameObject.Find("ScriptsMenu").GetComponent<PlayingMusic>();
-		this.players = GameObject.Find("Player").GetComponent<PlayerControl>();
+		this.playerControl = GameObject.Find("Player").GetComponent<PlayerControl>();
 	}
 
 	private void Update()
